@@ -2,7 +2,7 @@ using UnityEngine;
 using HutongGames.PlayMaker;
 
 /// <summary>
-/// Logs a message and finishes in the same frame; no Heyzap call is made.
+/// Fetches an interstitial, logs a message and finishes in the same frame.
 /// </summary>
 [ActionCategory("Advertising")]
 [Tooltip("CAche HeyZap ")]
@@ -16,6 +16,7 @@ public class HZCacheInterstitial : FsmStateAction
 	
 	public override void OnEnter()
 	{
+		Heyzap.HZInterstitialAd.Fetch();
 		Debug.Log("@@@@@@ Heyzap Cached");
 		
 		Finish();

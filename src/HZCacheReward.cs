@@ -2,7 +2,7 @@ using UnityEngine;
 using HutongGames.PlayMaker;
 
 /// <summary>
-/// Logs a message and finishes in the same frame; no Heyzap call is made.
+/// Fetches a rewarded ad, logs a message and finishes in the same frame.
 /// </summary>
 [ActionCategory("Advertising")]
 [Tooltip("CAche HeyZap reward ")]
@@ -16,6 +16,7 @@ public class HZCacheReward : FsmStateAction
 	
 	public override void OnEnter()
 	{
+		Heyzap.HZIncentivizedAd.Fetch();
 		Debug.Log("@@@@@@ Heyzap reward Cached");
 
 		Finish();

@@ -18,7 +18,7 @@ public class HZHasInterstitial: FsmStateAction
 	{}
 	
 	/// <summary>
-	/// Availability is checked once on entry, and exactly one of the two events is sent.
+	/// Availability is checked on entry, and exactly one of the two events is sent.
 	/// </summary>
 	public override void OnEnter()
 	{
@@ -28,6 +28,11 @@ public class HZHasInterstitial: FsmStateAction
 		{
 			Finish();
 		}
+	}
+	
+	public override void OnUpdate()
+	{
+		CheckStatus();
 	}
 	
 	void CheckStatus()

@@ -12,10 +12,11 @@ public class HZShowBanner : FsmStateAction
 	
 	
 	/// <summary>
-	/// Only logs and finishes; nothing is shown by this action.
+	/// Shows a banner, logs and finishes.
 	/// </summary>
 	public override void OnEnter()
 	{		
+		Heyzap.HZBannerAd.ShowWithOptions(new Heyzap.HZBannerShowOptions());
 		Debug.Log("@@@@@@ Heyzap banner");
 
 		Finish();

@@ -77,8 +77,6 @@ public class WebServiceScriptControl : MonoBehaviour
                     Debug.Log ("@@@ PILLAR_SPEED: " + FsmVariables.GlobalVariables.GetFsmFloat("PILLAR_SPEED").Value);
                 if (Debug.isDebugBuild)
                     Debug.Log ("@@@ PILLAR_SPAWN: " + FsmVariables.GlobalVariables.GetFsmFloat("PILLAR_SPAWN").Value);
-
-                PlayMakerFSM.BroadcastEvent("WEBSERVICE_LOADED");
 				break;
 			}
 
