@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Globalization;
 
 using HTTP;
 using HutongGames.PlayMaker;
@@ -45,23 +46,31 @@ public class WebServiceScriptControl : MonoBehaviour
 			{
 			case 200:
                 // The body must hold at least seven '*'-separated fields, ints in 0-3 and floats
-                // in 4-6. Fewer fields or a failed parse throws, which ends the coroutine without
-                // broadcasting WEBSERVICE_LOADED.
-                string[] stringArray = theResponse.Text.Split( "*"[0] );
+                // in 4-6 with a '.' decimal point. Fewer fields or a failed parse is logged, and
+                // WEBSERVICE_LOADED is still broadcast after the switch.
+                try
+                {
+                    string[] stringArray = theResponse.Text.Split( "*"[0] );
 
-                // The floats are parsed before any global is written, so a bad float leaves every
-                // global unchanged. A bad int in 52-54 can leave earlier globals already updated.
-                float adTimer = float.Parse( stringArray[4].ToString() );
-                float pillarSpeed = float.Parse( stringArray[5].ToString() );
-                float pillarSpawn = float.Parse( stringArray[6].ToString() );
+                    // The floats are parsed before any global is written, so a bad float leaves every
+                    // global unchanged. A bad int can leave the ints before it already updated.
+                    float adTimer = float.Parse( stringArray[4].ToString(), CultureInfo.InvariantCulture );
+                    float pillarSpeed = float.Parse( stringArray[5].ToString(), CultureInfo.InvariantCulture );
+                    float pillarSpawn = float.Parse( stringArray[6].ToString(), CultureInfo.InvariantCulture );
 
-                FsmVariables.GlobalVariables.GetFsmInt( "SPLASH_AD" ).Value = int.Parse( stringArray[0].ToString() );
-                FsmVariables.GlobalVariables.GetFsmInt( "GAME_OVER_AD" ).Value = int.Parse( stringArray[1].ToString() );
-                FsmVariables.GlobalVariables.GetFsmInt( "MORE_GAMES" ).Value = int.Parse( stringArray[2].ToString() );
-                FsmVariables.GlobalVariables.GetFsmInt( "ALT_ADS" ).Value = int.Parse( stringArray[3].ToString() );
-                FsmVariables.GlobalVariables.GetFsmFloat( "AD_TIMER" ).Value = adTimer;
-                FsmVariables.GlobalVariables.GetFsmFloat( "PILLAR_SPEED" ).Value = pillarSpeed;
-                FsmVariables.GlobalVariables.GetFsmFloat( "PILLAR_SPAWN" ).Value = pillarSpawn;
+                    FsmVariables.GlobalVariables.GetFsmInt( "SPLASH_AD" ).Value = int.Parse( stringArray[0].ToString() );
+                    FsmVariables.GlobalVariables.GetFsmInt( "GAME_OVER_AD" ).Value = int.Parse( stringArray[1].ToString() );
+                    FsmVariables.GlobalVariables.GetFsmInt( "MORE_GAMES" ).Value = int.Parse( stringArray[2].ToString() );
+                    FsmVariables.GlobalVariables.GetFsmInt( "ALT_ADS" ).Value = int.Parse( stringArray[3].ToString() );
+                    FsmVariables.GlobalVariables.GetFsmFloat( "AD_TIMER" ).Value = adTimer;
+                    FsmVariables.GlobalVariables.GetFsmFloat( "PILLAR_SPEED" ).Value = pillarSpeed;
+                    FsmVariables.GlobalVariables.GetFsmFloat( "PILLAR_SPAWN" ).Value = pillarSpawn;
+                }
+                catch( System.Exception e )
+                {
+                    Debug.LogError("PARSE ERROR: " + e);
+                    break;
+                }
 
                 if (Debug.isDebugBuild)
                     Debug.Log ("@@@ ENABLE_SPLASH_AD: " + FsmVariables.GlobalVariables.GetFsmInt("SPLASH_AD").Value);

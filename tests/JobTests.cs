@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Http;
@@ -128,6 +129,12 @@ public class JobTests
 		string log = InitWebService(200, "1*2*3*1*30*2.5*1.5");
 		Assert.Equal("1 2 3 1 30 2.5 1.5", Globals());
 		Assert.Equal(1, Broadcasts(log));
+
+		// A device whose locale writes a decimal comma reads the same floats.
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		InitWebService(200, "1*2*3*1*30*2.5*1.5");
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		Assert.Equal("1 2 3 1 30 2.5 1.5", Globals());
 	}
 
 	[Fact]
@@ -153,11 +160,11 @@ public class JobTests
 	}
 
 	[Fact]
-	public void InitWebService_on_an_unparsable_float_keeps_the_globals_and_does_not_broadcast()
+	public void InitWebService_on_an_unparsable_float_keeps_the_globals_and_broadcasts_once()
 	{
 		string before = Globals();
 		string log = InitWebService(200, "9*9*9*9*x*9*9");
 		Assert.Equal(before, Globals());
-		Assert.Equal(0, Broadcasts(log));
+		Assert.Equal(1, Broadcasts(log));
 	}
 }
