@@ -54,14 +54,14 @@ public class WebServiceScriptControl : MonoBehaviour
 
                     // The floats are parsed before any global is written, so a bad float leaves every
                     // global unchanged. A bad int can leave the ints before it already updated.
-                    float adTimer = float.Parse( stringArray[4].ToString(), CultureInfo.InvariantCulture );
-                    float pillarSpeed = float.Parse( stringArray[5].ToString(), CultureInfo.InvariantCulture );
-                    float pillarSpawn = float.Parse( stringArray[6].ToString(), CultureInfo.InvariantCulture );
+                    float adTimer = float.Parse( stringArray[4], CultureInfo.InvariantCulture );
+                    float pillarSpeed = float.Parse( stringArray[5], CultureInfo.InvariantCulture );
+                    float pillarSpawn = float.Parse( stringArray[6], CultureInfo.InvariantCulture );
 
-                    FsmVariables.GlobalVariables.GetFsmInt( "SPLASH_AD" ).Value = int.Parse( stringArray[0].ToString() );
-                    FsmVariables.GlobalVariables.GetFsmInt( "GAME_OVER_AD" ).Value = int.Parse( stringArray[1].ToString() );
-                    FsmVariables.GlobalVariables.GetFsmInt( "MORE_GAMES" ).Value = int.Parse( stringArray[2].ToString() );
-                    FsmVariables.GlobalVariables.GetFsmInt( "ALT_ADS" ).Value = int.Parse( stringArray[3].ToString() );
+                    FsmVariables.GlobalVariables.GetFsmInt( "SPLASH_AD" ).Value = int.Parse( stringArray[0] );
+                    FsmVariables.GlobalVariables.GetFsmInt( "GAME_OVER_AD" ).Value = int.Parse( stringArray[1] );
+                    FsmVariables.GlobalVariables.GetFsmInt( "MORE_GAMES" ).Value = int.Parse( stringArray[2] );
+                    FsmVariables.GlobalVariables.GetFsmInt( "ALT_ADS" ).Value = int.Parse( stringArray[3] );
                     FsmVariables.GlobalVariables.GetFsmFloat( "AD_TIMER" ).Value = adTimer;
                     FsmVariables.GlobalVariables.GetFsmFloat( "PILLAR_SPEED" ).Value = pillarSpeed;
                     FsmVariables.GlobalVariables.GetFsmFloat( "PILLAR_SPAWN" ).Value = pillarSpawn;
