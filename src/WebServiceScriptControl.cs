@@ -50,7 +50,7 @@ public class WebServiceScriptControl : MonoBehaviour
                 // WEBSERVICE_LOADED is still broadcast after the switch.
                 try
                 {
-                    string[] stringArray = theResponse.Text.Split( "*"[0] );
+                    string[] stringArray = theResponse.Text.Split( '*' );
 
                     // The floats are parsed before any global is written, so a bad float leaves every
                     // global unchanged. A bad int can leave the ints before it already updated.
